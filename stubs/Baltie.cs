@@ -1,4 +1,4 @@
-// Stand-in for the SGP Baltie library: the wizard, the space of wizards and the form that runs them.
+// Stand-in for the library that the form imports, namespace SGP.Baltie: the wizard, the space of wizards and the form that runs them.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

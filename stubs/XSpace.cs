@@ -1,4 +1,4 @@
-// Stand-in for the SGP XSpace library: the conjured items per cell, the animation threads and a plain front view.
+// Stand-in for the library that the form imports, namespace SGP.XSpace: the conjured items per cell, the animation threads and a plain front view.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,4 +1,4 @@
-// Stand-in for the SGP XUtility library: a dialog that shows an exception's text.
+// Stand-in for the library that the form imports, namespace SGP.XUtility: a dialog that shows an exception's text.
 using System;
 using System.Windows.Forms;
 
