@@ -20,7 +20,7 @@ public class BuildTest {
 		Assert.Equal(184, XSpace.Cells.Count);
 		Assert.Equal(2390, XSpace.Cells.Values.Sum(items => items.Count));
 		Assert.Equal((-4, 2, 0, 180f), (form.Baltie.X, form.Baltie.Y, form.Baltie.Z, form.Baltie.Direction));
-		string[] storey = { "SGP.50.sgpm", "SGP.52.sgpm", "SGP.74.sgpm", "SGP.109.sgpm", "SGP.32.sgpm", "SGP.48.sgpm", "SGP.48.sgpm" };
-		Assert.Equal(storey.Concat(storey).Concat(storey), XSpace.Cells[(1, 0, 0)]);
+		string[] seven = { "SGP.50.sgpm", "SGP.52.sgpm", "SGP.74.sgpm", "SGP.109.sgpm", "SGP.32.sgpm", "SGP.48.sgpm", "SGP.48.sgpm" };
+		Assert.Equal(seven.Concat(seven).Concat(seven), XSpace.Cells[(1, 0, 0)]);
 	}
 }
