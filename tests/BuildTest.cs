@@ -8,6 +8,8 @@ using Xunit;
 public class BuildTest {
 	[Fact]
 	public void BuildsTheHouseThenEndsOnAKey() {
+		Application.EnableVisualStyles();
+		Application.DoEvents();
 		var form = new BaltieProjectForm();
 		form.Baltie.SetPosition(3, 3, 3);
 		form.Baltie.Direction = 90;
