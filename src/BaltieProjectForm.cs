@@ -57,8 +57,8 @@ namespace BaltieProject {
 			// the starting height.
 			for (int i = 0; i < 5; i++) {
 				baltie0.Speed = 10;
-				// Five storeys: each pass lays a block row, frames the windows, then climbs one
-				// level with GoUp.
+				// Five storeys: each pass lays three block rows, frames the windows, then climbs
+				// one level with GoUp.
 				for (int j = 0; j < 5; j++) {
 					for (int j2 = 0; j2 < 3; j2++) {
 						baltie0.Show();
@@ -80,7 +80,8 @@ namespace BaltieProject {
 						baltie0.TurnRight();
 					}
 					baltie0.Go();
-					// Two laps of a 5-by-3 rectangle, placing a block to the right at each step.
+					// One lap of a 5-by-3 rectangle, two sides a pass, placing a block to the right at
+					// each step.
 					for (int j5 = 0; j5 < 2; j5++) {
 						for (int j6 = 0; j6 < 5; j6++) {
 							baltie0.TurnRight();
@@ -175,8 +176,8 @@ namespace BaltieProject {
 					baltie0.Conjure("SGP.43.sgpm");
 					baltie0.TurnRight();
 				}
-				// Go(5) and GoDown(6) undo the forward travel and the six levels climbed (five
-				// storeys plus the roof).
+				// Go(5) walks on to where the next pass builds, and GoDown(6) undoes the six levels
+				// climbed (five storeys plus the roof).
 				baltie0.Go(5);
 				baltie0.GoDown(6);
 			}
